@@ -4,6 +4,8 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
+using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace Utility
@@ -72,6 +74,42 @@ namespace Utility
             });
         }
 
+        /// <summary>
+        /// For example "1 h 2 min 5 s"; the leading zero parts are left out.
+        /// </summary>
+        public static string TimeSpanToPrettyString(TimeSpan ts)
+        {
+            string s = "";
+            if (ts.Days > 0)
+                s += ts.Days + " d ";
+            if (s.Length > 0 || ts.Hours > 0)
+                s += ts.Hours + " h ";
+            if (s.Length > 0 || ts.Minutes > 0)
+                s += ts.Minutes + " min ";
+            return s + ts.Seconds + " s";
+        }
+
+        #region Checked list boxes
+        /// <summary>
+        /// Fills the list from "name=1;name=0" (checked, unchecked); a name alone is checked.
+        /// </summary>
+        public static void StringToCheckedListBox(CheckedListBox clb, string s)
+        {
+            clb.Items.Clear();
+            foreach (string item in s.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = item.Split('=');
+                clb.Items.Add(parts[0], parts.Length < 2 || parts[1] != "0");
+            }
+        }
+
+        public static string CheckedListBoxToString(CheckedListBox clb)
+        {
+            return string.Join(";", Enumerable.Range(0, clb.Items.Count)
+                .Select(i => clb.Items[i] + "=" + (clb.GetItemChecked(i) ? "1" : "0")));
+        }
+        #endregion
+
         #region Registry
         public static string LoadFromReg(string productKey, string name, string defaultValue)
         {
@@ -116,6 +154,37 @@ namespace Utility
                 Directory.CreateDirectory(folder);
             using (FileStream fs = new FileStream(path, FileMode.Create))
                 new BinaryFormatter().Serialize(fs, o);
+        }
+
+        public static string LoadFileToString(string path)
+        {
+            return File.ReadAllText(path);
+        }
+
+        /// <summary>
+        /// The last write time of the newest file in the folder that matches the pattern;
+        /// DateTime.MinValue when there is none or no such folder.
+        /// </summary>
+        public static DateTime NewestFile(string folder, string pattern)
+        {
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                return DateTime.MinValue;
+            return Directory.GetFiles(folder, pattern).Select(File.GetLastWriteTime)
+                .DefaultIfEmpty(DateTime.MinValue).Max();
+        }
+
+        /// <summary>
+        /// Copies the files that match the pattern, those of the subfolders too, into the
+        /// destination, keeping their places below it.
+        /// </summary>
+        public static void CopyFolder(string source, string destination, string pattern, bool overwrite)
+        {
+            foreach (string file in Directory.GetFiles(source, pattern, SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(destination, file.Substring(source.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, overwrite);
+            }
         }
         #endregion
     }

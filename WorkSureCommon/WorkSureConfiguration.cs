@@ -65,5 +65,128 @@ namespace WorkSureCommon
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports"); }
         }
+
+        /// <summary>
+        /// The user's own report definitions, which replace shipped ones of the same name.
+        /// </summary>
+        public static string UsersReportsFolder
+        {
+            get { return Get("UsersReportsFolder", Path.Combine(UserDataFolder, "Reports")); }
+            set { Set("UsersReportsFolder", value); }
+        }
+
+        public static string ReportConfigCache
+        {
+            get { return Path.Combine(UserDataFolder, "ReportConfigs.cache"); }
+        }
+
+        public static string UserReportConfigCache
+        {
+            get { return Path.Combine(UserDataFolder, "UserReportConfigs.cache"); }
+        }
+
+        /// <summary>
+        /// The named queries, a List&lt;TwoStrings&gt; of name and SQL.
+        /// </summary>
+        public static string QueriesFile
+        {
+            get { return Get("QueriesFile", Path.Combine(UserDataFolder, "Queries.dat")); }
+            set { Set("QueriesFile", value); }
+        }
+
+        public static string QueriesForum
+        {
+            get { return Get("QueriesForum", "http://www.vendor-site.example/forum/queries"); }
+        }
+
+        /// <summary>
+        /// The report site: its index.txt lists the report definitions to download.
+        /// </summary>
+        public static string DownloadReportPath
+        {
+            get { return Get("DownloadReportPath", "http://www.vendor-site.example/reports/"); }
+            set { Set("DownloadReportPath", value); }
+        }
+
+        public static bool ProxyEnabled
+        {
+            get { return Get("ProxyEnabled", "False") == "True"; }
+            set { Set("ProxyEnabled", value); }
+        }
+
+        public static string ProxyAddress
+        {
+            get { return Get("ProxyAddress", ""); }
+            set { Set("ProxyAddress", value); }
+        }
+
+        public static int ProxyPort
+        {
+            get { return GetInt("ProxyPort", 8080); }
+            set { Set("ProxyPort", value); }
+        }
+
+        /// <summary>
+        /// The date range (a ReportDateRange) of the dashboard and the Interactive view.
+        /// </summary>
+        public static int InteractiveDataRange
+        {
+            get { return GetInt("InteractiveDataRange", (int)ReportDateRange.SinceBeginningOf7Days); }
+            set { Set("InteractiveDataRange", value); }
+        }
+
+        /// <summary>
+        /// Minutes between two reloads of the dashboard.
+        /// </summary>
+        public static int DashboardUpdateRate
+        {
+            get { return GetInt("DashboardUpdateRate", 10); }
+        }
+
+        public static string ChartPaletteName
+        {
+            get { return Get("ChartPaletteName", "Office"); }
+        }
+
+        /// <summary>
+        /// The port that the agents on the monitored machines listen on.
+        /// </summary>
+        public static int AgentPort
+        {
+            get { return GetInt("AgentPort", 8733); }
+            set { Set("AgentPort", value); }
+        }
+
+        /// <summary>
+        /// The mobile registration service.
+        /// </summary>
+        public static string AtomServiceAddress
+        {
+            get { return Get("AtomServiceAddress", "http://atoms.dorlemex.com/AtomService.asmx"); }
+            set { Set("AtomServiceAddress", value); }
+        }
+
+        /// <summary>
+        /// This installation's key at the mobile registration service, made at first use.
+        /// </summary>
+        public static string AtomKey
+        {
+            get
+            {
+                string key = Get("AtomKey", "");
+                if (key.Length == 0)
+                {
+                    key = Guid.NewGuid().ToString("N");
+                    Set("AtomKey", key);
+                }
+                return key;
+            }
+        }
+
+        public static string CellNumber
+        {
+            get { return Get("CellNumber", ""); }
+            set { Set("CellNumber", value); }
+        }
     }
 }

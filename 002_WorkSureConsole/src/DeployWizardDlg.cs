@@ -32,7 +32,7 @@ namespace WorkSureConsole
         /// </summary>
         public DeployWizardDlg(Dictionary<string, string> machineVersions)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 m_machineVersions = machineVersions;
                 m_lTotalStatus = new List<string>();
@@ -67,7 +67,7 @@ namespace WorkSureConsole
 
         private void DeployWizardDlg_Load(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 List<string> computerNames = null;
                 // Only find machines in the domain only build.
@@ -79,7 +79,7 @@ namespace WorkSureConsole
                     }
                     catch (Exception ex)
                     {
-                        BSSLog.Error(ex);
+                        RALRAREXLog.Error(ex);
                     }
                 }
                 // computerNames is null when not on a domain or when the domain query threw;
@@ -139,21 +139,21 @@ namespace WorkSureConsole
 
         private void bnCheckAll_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
                 for (int i = 0; i < clbComputers.Items.Count; i++)
                     clbComputers.SetItemChecked(i, true);
         }
 
         private void bnUncheckAll_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
                 for (int i = 0; i < clbComputers.Items.Count; i++)
                     clbComputers.SetItemChecked(i, false);
         }
 
         private void bnAddMachine_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // The entered text is not validated and is added checked. A repeat of an existing
                 // entry is dropped when the page commits.
@@ -169,9 +169,9 @@ namespace WorkSureConsole
         /// </summary>
         private void AddStatus(string machine, string s)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
-                BSSLog.Log.Info("Machine: " + machine + " Status: " + s);
+                RALRAREXLog.Log.Info("Machine: " + machine + " Status: " + s);
 
                 if (!m_dictMachineResults.ContainsKey(machine))
                     m_dictMachineResults[machine] = new List<string>();
@@ -188,7 +188,7 @@ namespace WorkSureConsole
         /// </summary>
         private void Deploy(object obj)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 int i;
                 string machineName = obj as string;
@@ -212,7 +212,7 @@ namespace WorkSureConsole
         /// </summary>
         private bool StartRemoteServices(string machine, string remoteService, ref bool bStarted)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 ServiceController svcController = null;
 
@@ -224,7 +224,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, "Error attempting to connect to " + machine);
-                    BSSLog.Log.Error(err);
+                    RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Start remote services failed");
                     return false;
                 }
@@ -237,7 +237,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, "Error attempting to get " + remoteService + " service status on " + machine);
-                    BSSLog.Log.Error(err);
+                    RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Start Remote Services failed. " + err.Message);
                     AddStatus(machine, "*** Verify that 'File and Printer Sharing' isn't being blocked by Windows Firewall");
                     return false;
@@ -258,9 +258,9 @@ namespace WorkSureConsole
                 }
                 catch (Exception err)
                 {
-                    BSSLog.Log.Error("Error trying to start " + remoteService + " service on " + machine);
+                    RALRAREXLog.Log.Error("Error trying to start " + remoteService + " service on " + machine);
                     AddStatus(machine, "Error trying to start " + remoteService + " service on " + machine);
-                    BSSLog.Log.Error(err);
+                    RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Start " + remoteService + " service failed. " + err.Message);
                     return false;
                 }
@@ -273,7 +273,7 @@ namespace WorkSureConsole
 
         public virtual bool StopRemoteServices(string machine, string remoteService)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 ServiceController svcController = null;
 
@@ -289,8 +289,8 @@ namespace WorkSureConsole
                 {
                     AddStatus(machine, "Error trying to stop " + remoteService + " service on " + machine);
                     AddStatus(machine, err.Message);
-                    BSSLog.Log.Error("Error trying to stop " + remoteService + " service on " + machine);
-                    BSSLog.Log.Error(err);
+                    RALRAREXLog.Log.Error("Error trying to stop " + remoteService + " service on " + machine);
+                    RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Stop " + remoteService + " failed");
                     return false;
                 }
@@ -311,7 +311,7 @@ namespace WorkSureConsole
         /// </summary>
         protected virtual string CreateInstallBATFile(string machine, string path)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // The local form of the path is returned because WMI launches the batch file on
                 // the target, where C: is the target's own drive.
@@ -342,7 +342,7 @@ namespace WorkSureConsole
         /// </summary>
         protected virtual bool RunOnRemoteMachine(string processName, string machineName)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 string wmiNameSpace = string.Format(@"\\{0}\root\cimv2", machineName);
                 ManagementScope mScope = new ManagementScope(wmiNameSpace);
@@ -355,8 +355,8 @@ namespace WorkSureConsole
                 param["CommandLine"] = processName;
                 param["ProcessStartupInformation"] = strowClass;
                 ManagementBaseObject result = mClass.InvokeMethod("Create", param, null);
-                BSSLog.Log.Info(result["ProcessId"]);
-                BSSLog.Log.Info(result["returnValue"]);
+                RALRAREXLog.Log.Info(result["ProcessId"]);
+                RALRAREXLog.Log.Info(result["returnValue"]);
                 return (result["returnValue"].ToString() == "0");
             }
         }
@@ -369,7 +369,7 @@ namespace WorkSureConsole
         /// </summary>
         private bool DeployTo(string machine)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // Get current folder of the console
                 string currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLower();
@@ -388,7 +388,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     AddStatus(machine, "Deploy files failed");
                     return false;
                 }
@@ -407,7 +407,7 @@ namespace WorkSureConsole
                     catch (Exception err)
                     {
                         AddStatus(machine, err.Message);
-                        BSSLog.Error(err);
+                        RALRAREXLog.Error(err);
                         AddStatus(machine, "Deploy files failed");
                         return false;
                     }
@@ -421,7 +421,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     AddStatus(machine, "Deploy files failed");
                     return false;
                 }
@@ -436,7 +436,7 @@ namespace WorkSureConsole
         /// </summary>
         private bool DeployInstallTo(string machine)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // Get current folder of the console
                 string currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLower();
@@ -453,7 +453,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     AddStatus(machine, "Deploy " + WorkSureCommon.WorkSureConfiguration.RootProductName + " agent install failed");
                     return false;
                 }
@@ -472,7 +472,7 @@ namespace WorkSureConsole
                     catch (Exception err)
                     {
                         AddStatus(machine, err.Message);
-                        BSSLog.Error(err);
+                        RALRAREXLog.Error(err);
                         AddStatus(machine, "Deploy " + WorkSureCommon.WorkSureConfiguration.RootProductName + " agent install failed");
                         return false;
                     }
@@ -489,7 +489,7 @@ namespace WorkSureConsole
                 catch (Exception err)
                 {
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     AddStatus(machine, "Copy failed");
                     return false;
                 }
@@ -525,7 +525,7 @@ namespace WorkSureConsole
                 {
                     AddStatus(machine, "Unable to get the remote registry key");
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     return false;
                 }
                 FileVersionInfo fi = null;
@@ -541,7 +541,7 @@ namespace WorkSureConsole
                 {
                     AddStatus(machine, "Unable to determine installer version on " + machine);
                     AddStatus(machine, ex.Message);
-                    BSSLog.Error(ex);
+                    RALRAREXLog.Error(ex);
                     return false;
                 }
                 // Get the OS
@@ -562,7 +562,7 @@ namespace WorkSureConsole
                 {
                     AddStatus(machine, "Unable to get the remote registry service pack key.");
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     return false;
                 }
 
@@ -582,7 +582,7 @@ namespace WorkSureConsole
                 {
                     AddStatus(machine, "Unable to get the remote registry protect type.");
                     AddStatus(machine, err.Message);
-                    BSSLog.Error(err);
+                    RALRAREXLog.Error(err);
                     return false;
                 }
 
@@ -667,7 +667,7 @@ namespace WorkSureConsole
         /// </summary>
         private bool DeployViaInstall(string machine)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 bool bNetDeployed = false;
                 bool bAgentDeployed = false;
@@ -741,7 +741,7 @@ namespace WorkSureConsole
         // Instead the above code DeployViaInstall is used. Issue #46 fixes this as of 03/12/2007
         private bool DeployViaFileShare(string machine)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 bool bAgentDeployed = false;
                 if (DeployTo(machine))
@@ -769,7 +769,7 @@ namespace WorkSureConsole
                         {
                             AddStatus(machine, "Unable to set the remote registry key");
                             AddStatus(machine, err.Message);
-                            BSSLog.Error(err);
+                            RALRAREXLog.Error(err);
                         }
 
                         // RemoteRegistry is stopped only if this run started it.
@@ -787,7 +787,7 @@ namespace WorkSureConsole
         /// </summary>
         private void wpSelectComputers_PageCommit(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 CaseLessList computers = new CaseLessList();
 
@@ -836,7 +836,7 @@ namespace WorkSureConsole
 
         private void llSuccessful_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (BSSLog.Log.InfoCall()) 
+            using (RALRAREXLog.Log.InfoCall()) 
             {
                 Form dlg = new Utility.Dialogs.ShowListDlg(m_deploySuccess) { m_title = "Successful deployments", m_icon = Properties.Resources.User_Group_Business_Progress };
                 dlg.ShowDialog();
@@ -845,7 +845,7 @@ namespace WorkSureConsole
 
         private void llFailure_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 Form dlg = new Utility.Dialogs.ShowListDlg(m_failedToDeploy) { m_title = "Failed deployments", m_icon = Properties.Resources.User_Group_Business_Progress };
                 dlg.ShowDialog();
@@ -854,7 +854,7 @@ namespace WorkSureConsole
 
         private void wpDeploying_PageCommit(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // This page commits only after every deploy thread has finished (HandleGreyItems),
                 // so the bound lists are final.
@@ -865,7 +865,7 @@ namespace WorkSureConsole
 
         private void bnViewSuccessDetails_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // The selected item is the stripped machine name, the same key AddStatus used, so
                 // the lookup finds that machine's history. HandleGreyItems enables this button
@@ -878,7 +878,7 @@ namespace WorkSureConsole
 
         private void bnViewFailureDetails_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 string machine = (string)lbFailed.SelectedItem;
                 Form dlg = new Utility.Dialogs.ShowListDlg(m_dictMachineResults[machine]) { m_title = "Deployment details", m_icon = Properties.Resources.User_Group_Business_Progress };
@@ -888,7 +888,7 @@ namespace WorkSureConsole
 
         private void wpDeploymentResults_PageCommit(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 wpAllDone.FinishText = string.Format("You have successfully deployed the " + WorkSureCommon.WorkSureConfiguration.RootProductName + " agent to {0} computers.", m_deploySuccess.Count);
             }

@@ -64,7 +64,7 @@ namespace WorkSureConsole
 
         public RegisterDlg(DorleMexCryptoLicense license, int userCount)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 m_license                           = license;
                 m_userCount                         = userCount;
@@ -95,7 +95,7 @@ namespace WorkSureConsole
         /// </summary>
         private void bnClipboard_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 if (Clipboard.ContainsText() == true)
                     tbLicenseKey.Text = Clipboard.GetText();
@@ -108,7 +108,7 @@ namespace WorkSureConsole
         /// </summary>
         private void bnLoadFromFile_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 if (ofdLoadFile.ShowDialog() == DialogResult.OK)
                 {
@@ -199,7 +199,7 @@ namespace WorkSureConsole
         /// </summary>
         private void AdditiveToForm(DorleMexCryptoLicense license)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
 
                 // Additive license already applied?
@@ -244,7 +244,7 @@ namespace WorkSureConsole
 
         private void LicenseToForm(DorleMexCryptoLicense license)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // Is this an additive license?
                 if (AdditiveLicense == true)
@@ -288,7 +288,7 @@ namespace WorkSureConsole
 
         private void bnProxy_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 WebProxyDlg wpd = new WebProxyDlg();
                 wpd.ShowDialog();
@@ -429,7 +429,7 @@ namespace WorkSureConsole
         /// </summary>
         private void HandleAdditiveLicense()
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 LogicNP.CryptoLicensing.CryptoLicense workLicense   = new LogicNP.CryptoLicensing.CryptoLicense();
                 workLicense.StorageMode                             = LogicNP.CryptoLicensing.LicenseStorageMode.None;
@@ -519,7 +519,7 @@ namespace WorkSureConsole
 
         private void bnActivate_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
    
 
@@ -534,7 +534,7 @@ namespace WorkSureConsole
                 m_license.LicenseCode                   = tbLicenseKey.Text.Trim();
 
                 LogicNP.CryptoLicensing.LicenseStatus status = m_license.Status;
-                BSSLog.Log.Info("License status: " + status.ToString());
+                RALRAREXLog.Log.Info("License status: " + status.ToString());
 
 
                 Hashtable userData      = m_license.ParseUserData("#");
@@ -578,7 +578,7 @@ namespace WorkSureConsole
                 else
                 {
                     Exception ex = m_license.GetStatusException(status);
-                    BSSLog.Log.Error(ex);
+                    RALRAREXLog.Log.Error(ex);
                     MessageBox.Show("The license is invalid.  Details: " + status.ToString());
                 }
 
@@ -588,7 +588,7 @@ namespace WorkSureConsole
 
         private void bnOffline_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 string body;
 
@@ -606,7 +606,7 @@ namespace WorkSureConsole
 
         private void bnDeactivate_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
 
                 if (MessageBox.Show("If you deactivate this license, FileSure will release the license but you will not be able to use it again on this computer.\n\nProceed?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
@@ -614,7 +614,7 @@ namespace WorkSureConsole
                     // Deactivation happens before the e-mail is drafted, so the code to send
                     // exists even if no mail program opens.
                     string deactivationCode = m_license.Deactivate();
-                    BSSLog.Log.Info("Deactivate result: " + deactivationCode);
+                    RALRAREXLog.Log.Info("Deactivate result: " + deactivationCode);
 
                     string body = "Company name: " + m_companyName + "%0D%0A";
                     body = body + "Contact name: " + m_contactName + "%0D%0A";
@@ -642,7 +642,7 @@ namespace WorkSureConsole
 
         private void MailTo(string body)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 string mailURL = "mailto:sales@licensing.example?subject=Offline activivation needed&body=" + body;
 
@@ -655,7 +655,7 @@ namespace WorkSureConsole
                 }
                 catch (Exception ex)
                 {
-                    Utility.BSSLog.Error(ex);
+                    Utility.RALRAREXLog.Error(ex);
                 }
 
 
@@ -674,7 +674,7 @@ namespace WorkSureConsole
 
         private void RegisterDlg_Load(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 // Filling the box from the live licence raises TextChanged, which gives the work
                 // licence the same code, so at start nothing counts as newly entered.
@@ -686,7 +686,7 @@ namespace WorkSureConsole
 
         private void bnPurchase_Click(object sender, EventArgs e)
         {
-            using (BSSLog.Log.InfoCall())
+            using (RALRAREXLog.Log.InfoCall())
             {
                 if (FreeLicenseInstalled == true)
                     Process.Start("http://activation.licensing.example/RegisterForSubscription.aspx?usercount=" + m_userCount);

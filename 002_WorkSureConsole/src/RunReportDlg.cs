@@ -290,16 +290,16 @@ namespace WorkSureConsole
             {
                 comboQuickRange.Items.Clear();
 
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.PREVIOUS_HOUR, "Previous hour"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.PREVIOUS_DAY, "Previous day"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.PREVIOUS_WEEK, "Previous 7 days"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.PREVIOUS_MONTH, "Previous 30 days"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.THIS_DAY, "Since beginning of day"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.THIS_WEEK, "Since beginning of week"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.THIS_MONTH, "Since beginning of month"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.THIS_QUARTER, "Since beginning of quarter"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.THIS_YEAR, "Since beginning of year"));
-                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.CUSTOM_RANGE, "Custom"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfHour, "Previous hour"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfDay, "Previous day"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOf7Days, "Previous 7 days"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOf30Days, "Previous 30 days"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfDay12Hour, "Since beginning of day"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfWeek, "Since beginning of week"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfMonth, "Since beginning of month"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfQuarter, "Since beginning of quarter"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.SinceBeginningOfYear, "Since beginning of year"));
+                comboQuickRange.Items.Add(new IntString((int)ReportDateRange.CustomRange, "Custom"));
 
                 rbPrevious.Checked = true;
                 // Setting PreviousNo fires PreviousNo_ValueChanged, which selects Custom in
@@ -307,11 +307,11 @@ namespace WorkSureConsole
                 PreviousNo.Value = 12;
 
                 PreviousCombo.Items.Clear();
-                PreviousCombo.Items.Add(new IntString((int)PreviousType.PREVIOUS_HOUR, "Hour(s)"));
-                PreviousCombo.Items.Add(new IntString((int)PreviousType.PREVIOUS_DAY, "Day(s)"));
-                PreviousCombo.Items.Add(new IntString((int)PreviousType.PREVIOUS_WEEK, "Week(s)"));
-                PreviousCombo.Items.Add(new IntString((int)PreviousType.PREVIOUS_MONTH, "Month(s)"));
-                PreviousCombo.Items.Add(new IntString((int)PreviousType.PREVIOUS_YEAR, "Year(s)"));
+                PreviousCombo.Items.Add(new IntString((int)PreviousType.Hour, "Hour(s)"));
+                PreviousCombo.Items.Add(new IntString((int)PreviousType.Days, "Day(s)"));
+                PreviousCombo.Items.Add(new IntString((int)PreviousType.Weeks, "Week(s)"));
+                PreviousCombo.Items.Add(new IntString((int)PreviousType.Months, "Month(s)"));
+                PreviousCombo.Items.Add(new IntString((int)PreviousType.Years, "Year(s)"));
                 PreviousCombo.SelectedIndex = 0;
 
                 DateTime startMax = DateTime.Now;
@@ -358,7 +358,7 @@ namespace WorkSureConsole
             // A preset range clears both radio buttons, so Previous and Range only take effect
             // together with Custom. Their CheckedChanged handlers act only when a button becomes
             // checked.
-            if (iSel != (int)ReportDateRange.CUSTOM_RANGE)
+            if (iSel != (int)ReportDateRange.CustomRange)
             {
                 rbPrevious.Checked = false;
                 rbCustomRange.Checked = false;
@@ -376,7 +376,7 @@ namespace WorkSureConsole
             bool bValid = true;
             // A custom range is runnable only if start is before end, start is within the last ten
             // years, and end is in the past.
-            if (bEnable && iSel == (int)ReportDateRange.CUSTOM_RANGE)
+            if (bEnable && iSel == (int)ReportDateRange.CustomRange)
             {
                 // Check times before enabling bnRunReport.
                 DateTime dtp = StartDate.Value;
@@ -482,15 +482,15 @@ namespace WorkSureConsole
 
                 // The range type is set only for Custom: Previous N units, or an explicit
                 // start/end. Preset ranges use NONE.
-                if (job.m_quickDateRange == ReportDateRange.CUSTOM_RANGE)
+                if (job.m_quickDateRange == ReportDateRange.CustomRange)
                 {
                     if (rbPrevious.Checked)
-                        job.m_rangeType = ReportDateRangeType.PREVIOUS_RANGE;
+                        job.m_rangeType = ReportDateRangeType.PreviousRange;
                     else
-                        job.m_rangeType = ReportDateRangeType.CUSTOM_RANGE;
+                        job.m_rangeType = ReportDateRangeType.CustomRange;
                 }
                 else
-                    job.m_rangeType = ReportDateRangeType.NONE;
+                    job.m_rangeType = ReportDateRangeType.QuickRange;
 
                 job.m_users.Clear();
                 // With All users the list stays empty.
@@ -522,29 +522,29 @@ namespace WorkSureConsole
 
                 // The flags start at NONE and gain PDF or Excel from the radio buttons. The
                 // schedule below works the same way, staying NONE when no day is ticked.
-                job.m_reportType = ReportDataType.NONE;
+                job.m_reportType = ReportDataType.None;
 
                 if (rbPDF.Checked)
                     job.m_reportType |= ReportDataType.PDF;
                 if (rbExcel.Checked)
-                    job.m_reportType |= ReportDataType.EXCEL;
+                    job.m_reportType |= ReportDataType.Excel;
 
-                job.m_schedule = Days.NONE;
+                job.m_schedule = Days.None;
 
                 if (cbMonday.Checked)
-                    job.m_schedule |= Days.MONDAY;
+                    job.m_schedule |= Days.Monday;
                 if (cbTuesday.Checked)
-                    job.m_schedule |= Days.TUESDAY;
+                    job.m_schedule |= Days.Tuesday;
                 if (cbWednesday.Checked)
-                    job.m_schedule |= Days.WEDNESDAY;
+                    job.m_schedule |= Days.Wednesday;
                 if (cbThursday.Checked)
-                    job.m_schedule |= Days.THURSDAY;
+                    job.m_schedule |= Days.Thursday;
                 if (cbFriday.Checked)
-                    job.m_schedule |= Days.FRIDAY;
+                    job.m_schedule |= Days.Friday;
                 if (cbSaturday.Checked)
-                    job.m_schedule |= Days.SATURDAY;
+                    job.m_schedule |= Days.Saturday;
                 if (cbSunday.Checked)
-                    job.m_schedule |= Days.SUNDAY;
+                    job.m_schedule |= Days.Sunday;
 
                 return job;
             }
@@ -600,7 +600,7 @@ namespace WorkSureConsole
         {
             if (rbPrevious.Checked)
             {
-                WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+                WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             }
             HandleGreyItems();
         }
@@ -609,7 +609,7 @@ namespace WorkSureConsole
         {
             if (rbCustomRange.Checked)
             {
-                WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+                WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             }
             HandleGreyItems();
         }
@@ -625,37 +625,37 @@ namespace WorkSureConsole
         /// </summary>
         private void PreviousNo_ValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
         private void PreviousCombo_SelectedValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
         private void StartDate_ValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
         private void StartTime_ValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
         private void EndDate_ValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
         private void EndTime_ValueChanged(object sender, EventArgs e)
         {
-            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CUSTOM_RANGE);
+            WinFormFunctions.SelectIntString(comboQuickRange, (int)ReportDateRange.CustomRange);
             HandleGreyItems();
         }
 
