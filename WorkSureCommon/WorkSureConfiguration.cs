@@ -149,6 +149,19 @@ namespace WorkSureCommon
         }
 
         /// <summary>
+        /// Working hours are Monday to Friday between these times, by default 8:00 to 17:00.
+        /// </summary>
+        public static TimeSpan WorkingHoursStart
+        {
+            get { TimeSpan t; return TimeSpan.TryParse(Get("WorkingHoursStart", ""), out t) ? t : new TimeSpan(8, 0, 0); }
+        }
+
+        public static TimeSpan WorkingHoursEnd
+        {
+            get { TimeSpan t; return TimeSpan.TryParse(Get("WorkingHoursEnd", ""), out t) ? t : new TimeSpan(17, 0, 0); }
+        }
+
+        /// <summary>
         /// The port that the agents on the monitored machines listen on.
         /// </summary>
         public static int AgentPort

@@ -88,6 +88,7 @@ namespace WorkSureConsole
             // 
             // uteQuery
             // 
+            this.uteQuery.ContextMenuStrip = this.cmsInsertVariable;
             this.uteQuery.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.uteQuery.Location = new System.Drawing.Point(0, 166);
             this.uteQuery.Multiline = true;

@@ -27,6 +27,13 @@ namespace Infragistics.Win.UltraWinEditors
             ValueChanged?.Invoke(this, e);
         }
 
+        /// <summary>A context menu strip given to the editor replaces the text box's own menu.</summary>
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            ContextMenu = null;
+            base.OnContextMenuStripChanged(e);
+        }
+
         public void BeginInit()
         {
         }

@@ -27,7 +27,7 @@ namespace WorkSure.Tests
 
         /// <summary>
         /// A new database file, named in the settings, holding the rows given as
-        /// (minutes ago, machine, user, process, title, seconds, URL).
+        /// (minutes ago or the DateTime, machine, user, process, title, seconds, URL).
         /// </summary>
         public static WorkSureDatabase NewDatabase(params object[][] rows)
         {
@@ -41,7 +41,8 @@ namespace WorkSure.Tests
                 {
                     SQLiteCommand cmd = new SQLiteCommand("insert into WorkSure (eventTime, machine, user, process, title, handle, executionTime, keyStroke, URL) " +
                         "values (@t, @m, @u, @p, @ti, 0, @s, 0, @url)", conn);
-                    cmd.Parameters.AddWithValue("@t", DateTime.Now.AddMinutes(-Convert.ToDouble(row[0])).ToString("yyyy-MM-dd HH:mm:ss"));
+                    DateTime t = row[0] is DateTime ? (DateTime)row[0] : DateTime.Now.AddMinutes(-Convert.ToDouble(row[0]));
+                    cmd.Parameters.AddWithValue("@t", t.ToString("yyyy-MM-dd HH:mm:ss"));
                     cmd.Parameters.AddWithValue("@m", row[1]);
                     cmd.Parameters.AddWithValue("@u", row[2]);
                     cmd.Parameters.AddWithValue("@p", row[3]);
@@ -52,6 +53,20 @@ namespace WorkSure.Tests
                 }
             }
             return wsd;
+        }
+
+        /// <summary>
+        /// 10:00 on the last working day (Monday to Friday) before today.
+        /// </summary>
+        public static DateTime LastWorkingDay
+        {
+            get
+            {
+                DateTime day = DateTime.Today.AddDays(-1);
+                while (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)
+                    day = day.AddDays(-1);
+                return day.AddHours(10);
+            }
         }
 
         public static string ShippedReport

@@ -17,8 +17,13 @@ namespace WorkSureConsole
 
         static WorkSureDatabase()
         {
-            // Registered functions are bound to every connection opened afterwards.
-            SQLiteFunction.RegisterFunction(typeof(MyCount));
+            // Registered functions are bound to every connection opened afterwards: MyCount and the
+            // functions of SQLFunctions.cs.
+            foreach (Type t in typeof(MyCount).Assembly.GetTypes())
+            {
+                if (t.IsDefined(typeof(SQLiteFunctionAttribute), false))
+                    SQLiteFunction.RegisterFunction(t);
+            }
         }
 
         public WorkSureDatabase()
