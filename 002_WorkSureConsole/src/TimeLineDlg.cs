@@ -345,7 +345,13 @@ namespace WorkSureConsole
 
         private void bnExportToExcel_Click(object sender, EventArgs e)
         {
-
+            using (SaveFileDialog sfd = new SaveFileDialog())
+            {
+                sfd.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
+                sfd.FileName = "Timeline.csv";
+                if (sfd.ShowDialog(this) == DialogResult.OK)
+                    DataTableExport.ExportToCSV(((DataSet)uciActivity.DataBindingsForAppointments.DataSource).Tables["Appointments"], sfd.FileName);
+            }
         }
     }
 }

@@ -64,8 +64,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
         internal DataTable Table { get; private set; }
 
+        public object DataSource { get; private set; }
+
         public void SetDataBinding(DataSet dataSource, string dataMember)
         {
+            DataSource = dataSource;
             if (Table != null)
             {
                 Table.RowChanged -= TableChanged;
