@@ -2,8 +2,9 @@
 // this project. It reads what a licence code carries, but no validation key exists here, so no
 // licence is ever Valid, and the licence service always refuses.
 //
-// A licence code here is the base64 of UTF-8 lines "Name=value": ID, MaxUsageDays, MachineCode,
-// Evaluation and UserData (itself "key=value" pairs joined by a separator, e.g. '#').
+// A licence code here is the base64 of UTF-8 lines "Name=value", each ended by '\n': ID,
+// MaxUsageDays, MachineCode, Evaluation and UserData (itself "key=value" pairs joined by a
+// separator, e.g. '#'). A code cut short (being typed) carries only its whole lines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,7 +78,7 @@ namespace LogicNP.CryptoLicensing
                 try
                 {
                     string text = Encoding.UTF8.GetString(Convert.FromBase64String(LicenseCode.Trim()));
-                    foreach (string line in text.Split('\n'))
+                    foreach (string line in text.Substring(0, text.LastIndexOf('\n') + 1).Split('\n'))
                     {
                         int i = line.IndexOf('=');
                         if (i > 0)
