@@ -46,7 +46,9 @@ namespace WorkSure.Tests
                 main.Show();
                 DashboardDlg dashboard = (DashboardDlg)main.tsViews.Items[0].Tag;
                 ChartControl apps = Ui.Field<ChartControl>(dashboard, "ccApplications");
-                for (int i = 0; i < 100 && apps.Series[0].Points.Count == 0; i++)
+                // The documents' query runs last: once its chart shows, all six have their rows.
+                ChartControl documents = Ui.Field<ChartControl>(dashboard, "ccDocuments");
+                for (int i = 0; i < 100 && documents.Series[0].Points.Count == 0; i++)
                     Ui.Pump(200);
 
                 Assert.Equal(new[] { "winword.exe", "excel.exe", "chrome.exe" }, apps.Series[0].Points.Select(sp => sp.Argument));
@@ -54,7 +56,7 @@ namespace WorkSure.Tests
                 Assert.Equal("alice", Ui.Field<ChartControl>(dashboard, "ccActiveUsers").Series[0].Points[0].Argument);
                 Assert.Equal("bob", Ui.Field<ChartControl>(dashboard, "ccIdleUsers").Series[0].Points.Single().Argument);
                 Assert.Equal("news.example.com", Ui.Field<ChartControl>(dashboard, "ccWebSites").Series[0].Points.Single().Argument);
-                Assert.Equal("Budget.docx", Ui.Field<ChartControl>(dashboard, "ccDocuments").Series[0].Points[0].Argument);
+                Assert.Equal("Budget.docx", documents.Series[0].Points[0].Argument);
                 ChartControl social = Ui.Field<ChartControl>(dashboard, "ccSocialMediaUsers");
                 Assert.Empty(social.Series[0].Points);
                 Assert.Equal("No data.", social.EmptyChartText.Text);

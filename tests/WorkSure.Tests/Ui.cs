@@ -89,10 +89,16 @@ namespace WorkSure.Tests
                     if (before.Contains(form) || opened.Contains(form) || !form.Visible)
                         continue;
                     opened.Add(form);
-                    if (answer != null)
-                        answer(form);
-                    if (!form.IsDisposed && form.Visible)
-                        form.Close();
+                    try
+                    {
+                        if (answer != null)
+                            answer(form);
+                    }
+                    finally
+                    {
+                        if (!form.IsDisposed && form.Visible)
+                            form.Close();
+                    }
                 }
             };
             timer.Start();
