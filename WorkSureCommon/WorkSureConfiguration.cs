@@ -63,7 +63,8 @@ namespace WorkSureCommon
         /// </summary>
         public static string CommonReportsFolder
         {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports"); }
+            get { return Get("CommonReportsFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports")); }
+            set { Set("CommonReportsFolder", value); }
         }
 
         /// <summary>
