@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using Utility;
 
 namespace WorkSureCommon
@@ -74,7 +75,11 @@ namespace WorkSureCommon
         /// </summary>
         public static List<AppUsageEntry> GetDayActivity(MonitoredAppEntry entry, DateTime day)
         {
-            ChannelFactory<IWorkSureAgent> factory = new ChannelFactory<IWorkSureAgent>(new BasicHttpBinding(),
+            // BasicHttpBinding, with a connection of its own for each call: under mono a call on a
+            // kept-alive connection to the agent could wait until it timed out.
+            CustomBinding binding = new CustomBinding(new BasicHttpBinding());
+            binding.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
+            ChannelFactory<IWorkSureAgent> factory = new ChannelFactory<IWorkSureAgent>(binding,
                 new EndpointAddress(AgentAddress(entry.machine, entry.port)));
             try
             {
