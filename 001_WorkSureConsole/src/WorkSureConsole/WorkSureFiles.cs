@@ -22,8 +22,9 @@ namespace WorkSureConsole
             m_fileName = fileName;
             string nameOnly = Path.GetFileNameWithoutExtension(m_fileName);
             string[] parts = nameOnly.Split('-');
-            m_machine = parts[1];
-            m_userName = parts[2];
+            // The machine's name may hold dashes; the user's name is the last part.
+            m_machine = string.Join("-", parts, 1, parts.Length - 2);
+            m_userName = parts[Math.Max(2, parts.Length - 1)];
 
             int year = Convert.ToInt32(parts[0].Substring(0, 2)) + 2000;
             int month = Convert.ToInt32(parts[0].Substring(2, 2));
@@ -58,7 +59,16 @@ namespace WorkSureConsole
             {
                 files = Directory.GetFiles(path, "*.wsr");
                 foreach (string f in files)
-                    m_workSureFiles.Add(new WorkSureFile(f));
+                {
+                    try
+                    {
+                        m_workSureFiles.Add(new WorkSureFile(f));
+                    }
+                    catch (Exception e)
+                    {
+                        Utility.RALRAREXLog.Error(e);
+                    }
+                }
             }
             catch (Exception e)
             {
