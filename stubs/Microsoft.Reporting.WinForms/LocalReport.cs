@@ -106,11 +106,13 @@ namespace Microsoft.Reporting.WinForms
 
         /// <summary>
         /// Renders the parameters, then the columns and rows of each data source, as plain text,
-        /// whatever the format asked for.
+        /// whatever the format asked for; a render with no format named fails.
         /// </summary>
         public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding,
             out string fileNameExtension, out string[] streams, out Warning[] warnings)
         {
+            if (string.IsNullOrEmpty(format))
+                throw new ArgumentOutOfRangeException("format");
             mimeType = "text/plain";
             encoding = "utf-8";
             fileNameExtension = "txt";

@@ -147,11 +147,13 @@ namespace WorkSure.Tests
                 insert.Parameters.AddWithValue("@a", "opened Budget.docx");
                 insert.ExecuteNonQuery();
 
-                WorkSureJob job = NewJob(ReportDataType.PDF);
-                job.m_reportPath = report;
-                string text = File.ReadAllText(job.RunReportWithReader(conn));
-
-                Assert.Contains("alice\topened Budget.docx", text);
+                foreach (ReportDataType type in new[] { ReportDataType.PDF, ReportDataType.CSV })
+                {
+                    WorkSureJob job = NewJob(type);
+                    job.m_reportPath = report;
+                    string text = File.ReadAllText(job.RunReportWithReader(conn));
+                    Assert.Contains("alice\topened Budget.docx", text);
+                }
                 DataTable columns = conn.GetSchema("Columns", new[] { null, null, "AuditRecords" });
                 Assert.Contains("RequestTime", columns.Rows.Cast<DataRow>().Select(r => (string)r["COLUMN_NAME"]));
             }

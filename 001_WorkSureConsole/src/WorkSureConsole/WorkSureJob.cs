@@ -222,8 +222,15 @@ namespace WorkSureConsole
                     // Create our formatter
                     BinaryFormatter formatter = new BinaryFormatter();
 
-                    WorkSureJob js = (WorkSureJob)formatter.Deserialize(fs);
-                    fs.Close();
+                    WorkSureJob js;
+                    try
+                    {
+                        js = (WorkSureJob)formatter.Deserialize(fs);
+                    }
+                    finally
+                    {
+                        fs.Close();
+                    }
 
                     m_bEnabled = js.m_bEnabled;
                     m_jobName = js.m_jobName;
@@ -353,6 +360,8 @@ namespace WorkSureConsole
                     iPos = s.ToUpper().IndexOf("[AUDITRECORDS]") + 14;
                 else
                     iPos = s.ToUpper().IndexOf("[EVENTS]") + 8;
+                if (iPos < 8)   // No table name in brackets: the range goes at the end.
+                    iPos = s.Length;
 
                 if (i == -1)
                     whereRange = " where " + whereRange;
@@ -677,6 +686,8 @@ namespace WorkSureConsole
                             catch (Exception e)
                             {
                                 RALRAREXLog.Log.Error(e);
+                                if (stream != null)
+                                    stream.Close();
                                 return "";
                             }
 
@@ -713,6 +724,7 @@ namespace WorkSureConsole
                 {
                     b = true;
                 }
+                c.Dispose();
 
                 if (b && selectQuery.Contains("eventTime"))
                 {
@@ -720,6 +732,8 @@ namespace WorkSureConsole
                     c1.ExecuteNonQuery();
                     SQLiteCommand c2 = new SQLiteCommand("Update AuditRecords Set RequestTime = datetime(eventtime, 'unixepoch');", conn);
                     c2.ExecuteNonQuery();
+                    c1.Dispose();
+                    c2.Dispose();
                 }
 
                 SQLiteCommand cmd = new SQLiteCommand(selectQuery, conn);
@@ -747,8 +761,21 @@ namespace WorkSureConsole
                 {
                     case ReportDataType.PDF: mimeImage = "PDF"; break;
                     case ReportDataType.Excel: mimeImage = "Excel"; break;
+                    case ReportDataType.XML: mimeImage = "XML"; break;
+                    case ReportDataType.CSV: mimeImage = "CSV"; break;
+                    case ReportDataType.Image: mimeImage = "IMAGE"; break;
+                    case ReportDataType.HTML40: mimeImage = "HTML40"; break;
                 }
-                byte[] bytes = report.Render(mimeImage, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
+                byte[] bytes = null;
+                try
+                {
+                    bytes = report.Render(mimeImage, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
+                }
+                finally
+                {
+                    reader.Close();
+                    cmd.Dispose();
+                }
 
                 string path = Path.Combine(Path.GetTempPath(), Path.ChangeExtension(Path.GetRandomFileName(), extension));
                 FileStream stream = null;
@@ -761,6 +788,8 @@ namespace WorkSureConsole
                 catch (Exception e)
                 {
                     RALRAREXLog.Log.Error(e);
+                    if (stream != null)
+                        stream.Close();
                     return "";
                 }
 
