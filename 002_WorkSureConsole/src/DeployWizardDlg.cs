@@ -52,15 +52,14 @@ namespace WorkSureConsole
             // The domain comes from the machine's IP global properties. Failures throw to the
             // caller, which falls back to browsing the network.
             IPGlobalProperties ipProperties = IPGlobalProperties.GetIPGlobalProperties();
-            PrincipalContext oPrincipalContext = new PrincipalContext(ContextType.Domain, ipProperties.DomainName);
-            PrincipalSearcher oPrincipalSearcher = new PrincipalSearcher();
-            oPrincipalSearcher.QueryFilter = new ComputerPrincipal(oPrincipalContext);
-            PrincipalSearchResult<Principal> res = oPrincipalSearcher.FindAll();
-
-            foreach (ComputerPrincipal p in res)
-                computerNames.Add(p.Name);
-
-            oPrincipalContext.Dispose();
+            using (PrincipalContext oPrincipalContext = new PrincipalContext(ContextType.Domain, ipProperties.DomainName))
+            using (PrincipalSearcher oPrincipalSearcher = new PrincipalSearcher())
+            {
+                oPrincipalSearcher.QueryFilter = new ComputerPrincipal(oPrincipalContext);
+                using (PrincipalSearchResult<Principal> res = oPrincipalSearcher.FindAll())
+                    foreach (ComputerPrincipal p in res)
+                        computerNames.Add(p.Name);
+            }
 
             return computerNames;
         }
@@ -173,11 +172,15 @@ namespace WorkSureConsole
             {
                 RALRAREXLog.Log.Info("Machine: " + machine + " Status: " + s);
 
-                if (!m_dictMachineResults.ContainsKey(machine))
-                    m_dictMachineResults[machine] = new List<string>();
+                // The deploy threads and the status timer take turns on the status and result lists.
+                lock (m_dictMachineResults)
+                {
+                    if (!m_dictMachineResults.ContainsKey(machine))
+                        m_dictMachineResults[machine] = new List<string>();
 
-                m_dictMachineResults[machine].Add(s);
-                m_lTotalStatus.Add(machine + ": " + s);
+                    m_dictMachineResults[machine].Add(s);
+                    m_lTotalStatus.Add(machine + ": " + s);
+                }
             }
         }
 
@@ -200,10 +203,11 @@ namespace WorkSureConsole
 
                 bool bAgent = DeployViaInstall(machineName); 
 
-                if (bAgent)
-                    m_deploySuccess.Add(machineName);
-                else
-                    m_failedToDeploy.Add(machineName);
+                lock (m_dictMachineResults)
+                    if (bAgent)
+                        m_deploySuccess.Add(machineName);
+                    else
+                        m_failedToDeploy.Add(machineName);
             }
         }
 
@@ -240,6 +244,7 @@ namespace WorkSureConsole
                     RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Start Remote Services failed. " + err.Message);
                     AddStatus(machine, "*** Verify that 'File and Printer Sharing' isn't being blocked by Windows Firewall");
+                    svcController.Dispose();
                     return false;
                 }
 
@@ -247,6 +252,7 @@ namespace WorkSureConsole
                 {
                     bStarted = false;
                     AddStatus(machine, remoteService + " service already running");
+                    svcController.Dispose();
                     return true;
                 }
 
@@ -262,11 +268,13 @@ namespace WorkSureConsole
                     AddStatus(machine, "Error trying to start " + remoteService + " service on " + machine);
                     RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Start " + remoteService + " service failed. " + err.Message);
+                    svcController.Dispose();
                     return false;
                 }
                 
                 bStarted = true;
                 AddStatus(machine, "Start " + remoteService + " service successful");
+                svcController.Dispose();
                 return true;
             }
         }
@@ -293,6 +301,10 @@ namespace WorkSureConsole
                     RALRAREXLog.Log.Error(err);
                     AddStatus(machine, "Stop " + remoteService + " failed");
                     return false;
+                }
+                finally
+                {
+                    svcController.Dispose();
                 }
                 return true;
             }
@@ -502,9 +514,8 @@ namespace WorkSureConsole
         /// <summary>
         /// This ckects for the prerequisities of the install
         /// </summary>
-        private bool CheckPrerequisites(string machine)
+        private bool CheckPrerequisites(string machine, ref bool bStarted)
         {
-            bool bStarted = false;
             double dOSVersion = 0.0;
             bool bServer = false;
             if (StartRemoteServices(machine, "RemoteRegistry", ref bStarted))
@@ -636,11 +647,12 @@ namespace WorkSureConsole
             int nInstallDotNet35 = 0;
             try
             {
-                RegistryKey regHostKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machine);
-                RegistryKey regKey = regHostKey.OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP\v3.5\Install", true);
-                nInstallDotNet35 = Convert.ToInt32(regKey.GetValue("Install"));
-                regKey.Close();
-                regHostKey.Close();
+                using (RegistryKey regHostKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machine))
+                {
+                    RegistryKey regKey = regHostKey.OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP\v3.5\Install", true);
+                    nInstallDotNet35 = Convert.ToInt32(regKey.GetValue("Install"));
+                    regKey.Close();
+                }
             }
             catch( Exception ) {  }
 
@@ -671,7 +683,8 @@ namespace WorkSureConsole
             {
                 bool bNetDeployed = false;
                 bool bAgentDeployed = false;
-                if (! CheckPrerequisites(machine))
+                bool bRegistryStarted = false;
+                if (! CheckPrerequisites(machine, ref bRegistryStarted))
                 { 
                     bNetDeployed = true;
                     
@@ -680,9 +693,14 @@ namespace WorkSureConsole
                 {
                     bAgentDeployed = true;
                 }
+                // RemoteRegistry is stopped only if the check started it.
+                if (bRegistryStarted)
+                    StopRemoteServices(machine, "RemoteRegistry");
                 if (bAgentDeployed && DeployInstallTo(machine))
                 {
                     bool bStarted = false;
+                    // The agent counts as deployed only once the remote install has started.
+                    bAgentDeployed = false;
 
                     if (StartRemoteServices(machine, "Winmgmt", ref bStarted))
                     {
@@ -718,7 +736,9 @@ namespace WorkSureConsole
                             StopRemoteServices(machine, "Winmgmt");
                     }
                 }
-                if (bNetDeployed)
+                else
+                    bAgentDeployed = false;
+                if (bNetDeployed || !bAgentDeployed)
                 {
                     AddStatus(machine, "******************************************");
                     AddStatus(machine, "            Deployment failed!");
@@ -822,14 +842,17 @@ namespace WorkSureConsole
         /// </summary>
         private void tmUpdateStatus_Tick(object sender, EventArgs e)
         {
-            if (lbStatus.Items.Count != m_lTotalStatus.Count)
+            lock (m_dictMachineResults)
             {
-                // Clearing DataSource first makes the ListBox re-read the list, because assigning
-                // the same list instance again would not refresh it.
-                lbStatus.DataSource = null;
-                lbStatus.DataSource = m_lTotalStatus;
-                llSuccessful.Text = string.Format("Successful deployments {0}", m_deploySuccess.Count);
-                llFailure.Text = string.Format("Failed deployments {0}", m_failedToDeploy.Count);
+                if (lbStatus.Items.Count != m_lTotalStatus.Count)
+                {
+                    // Clearing DataSource first makes the ListBox re-read the list, because assigning
+                    // the same list instance again would not refresh it.
+                    lbStatus.DataSource = null;
+                    lbStatus.DataSource = m_lTotalStatus;
+                    llSuccessful.Text = string.Format("Successful deployments {0}", m_deploySuccess.Count);
+                    llFailure.Text = string.Format("Failed deployments {0}", m_failedToDeploy.Count);
+                }
             }
             HandleGreyItems();
         }
