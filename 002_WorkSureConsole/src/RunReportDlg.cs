@@ -430,20 +430,22 @@ namespace WorkSureConsole
             using (RALRAREXLog.Log.InfoCall())
             {
                 comboReports.Items.Clear();
-                foreach (ReportConfig config in m_reportConfigs)
-                {
-                    if (!config.m_bAllowCustomization)
+                // While the loader still runs, it fills the combo itself once its list is whole.
+                if (!LoadingReports)
+                    foreach (ReportConfig config in m_reportConfigs)
                     {
-                        comboReports.Items.Add(config);
+                        if (!config.m_bAllowCustomization)
+                        {
+                            comboReports.Items.Add(config);
+                        }
                     }
-                }
 
                 // SetupDateRangeControls runs before LoadSettings so the saved registry values
                 // override the defaults set there.
                 SetupDateRangeControls();
                 LoadSettings();
 
-                if (comboReports.Items.Count > 0)
+                if (comboReports.Items.Count > 0 && comboReports.SelectedIndex == -1)
                 {
                     comboReports.SelectedIndex = 0;
                 }
@@ -560,6 +562,7 @@ namespace WorkSureConsole
 
                 Cursor = Cursors.WaitCursor;
 
+                bnSendReport.Enabled = false;
                 try
                 {
                     job.RunReport(m_wsd, rvTabular);
@@ -569,8 +572,9 @@ namespace WorkSureConsole
                 }
                 catch (Exception ex)
                 {
-                    // Failures are only logged, and the cursor is restored on both paths.
+                    // Failures are logged and shown, and the cursor is restored on both paths.
                     RALRAREXLog.Error(ex);
+                    MessageBox.Show(ex.Message, "The report could not be run", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 Cursor = Cursors.Default;
@@ -709,6 +713,7 @@ namespace WorkSureConsole
             using (RALRAREXLog.Log.InfoCall())
             {
                 rvTabular.Clear();
+                bnSendReport.Enabled = false;   // Nothing is shown to send until the next run.
                 int nNewReports = 0;
                 int nUpdatedReports = 0;
                 int totalReports = 0;
@@ -770,26 +775,28 @@ namespace WorkSureConsole
             // Keeps offering SMTP setup until it is valid. Cancel abandons the send.
             while (!m_mailer.IsSetupValid())
             {
-                ConfigureSMTPDlg dlg = new ConfigureSMTPDlg();
-                if (dlg.ShowDialog() == DialogResult.Cancel)
-                    return;
+                using (ConfigureSMTPDlg dlg = new ConfigureSMTPDlg())
+                    if (dlg.ShowDialog() == DialogResult.Cancel)
+                        return;
             }
 
             ReportConfig config = comboReports.SelectedItem as ReportConfig;
             SendMailDlg dlg2 = new SendMailDlg(config.m_name, config.m_description);
-            if (dlg2.ShowDialog() == DialogResult.Cancel)
+            DialogResult result = dlg2.ShowDialog();
+            dlg2.Dispose();   // Its answers stay readable.
+            if (result == DialogResult.Cancel)
                 return;
 
             string reportPath = ExportReport(config.m_name, dlg2.Format);
 
             MailMessage message = new MailMessage();
 
-            // Addresses that MailAddress rejects are skipped silently. If none remain, nothing is
-            // queued.
+            // Addresses that MailAddress rejects are skipped, and the user is told of each. If none
+            // remain, nothing is queued.
             string[] tos = dlg2.To.Split(new char[] { ';' });
             foreach (string to in tos)
             {
-                if (!string.IsNullOrEmpty(to))
+                if (!string.IsNullOrEmpty(to.Trim()))
                 {
                     try
                     {
@@ -797,6 +804,7 @@ namespace WorkSureConsole
                     }
                     catch (Exception)
                     {
+                        MessageBox.Show("\"" + to.Trim() + "\" is not an e-mail address; the report is not sent to it.", "Send report", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }

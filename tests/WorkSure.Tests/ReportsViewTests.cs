@@ -250,7 +250,7 @@ namespace WorkSure.Tests
                 mailer = view;
             });
             Assert.False(sendEnabledBeforeRun);
-            Assert.Equal(new[] { "ConfigureSMTPDlg", "ConfigureSMTPDlg", "SendMailDlg" }, dialogs);
+            Assert.Equal(new[] { "ConfigureSMTPDlg", "ConfigureSMTPDlg", "SendMailDlg", "MessageBoxForm" }, dialogs);   // "not an address" is skipped
             Assert.Equal(1, confirmations);
             Assert.Equal("Each application used, by whom, on which machine and for how long.", body);
             Assert.Equal("Sending reports", status);
@@ -325,8 +325,12 @@ namespace WorkSure.Tests
                 RunReportDlg view = OpenView(wsd);
                 string message = null;
                 Action download = () => Ui.WithDialogs(view.bnDownloadReports.PerformClick, f => message = Ui.Field<string>(f, "msgbox_text"));
+                view.comboQuickRange.SelectedIndex = 1;
+                Run(view);
+                Assert.True(view.bnSendReport.Enabled);
 
                 download();
+                Assert.False(view.bnSendReport.Enabled);   // the shown report is gone, and so is the selection
                 Assert.Equal("1 new reports downloaded. \n0 reports updated.\n2 total reports installed.", message);
                 Assert.Equal(File.ReadAllBytes(s_siteReport), File.ReadAllBytes(local));
                 WaitForLoad(view);

@@ -528,7 +528,7 @@ namespace WorkSureConsole
                 {
                     string st = String.Format("Error processing job {0}.  Details: {1}", m_jobName, msg);
                     RALRAREXLog.Log.Error(st);
-                    return;
+                    throw new Exception(st);
                 }
 
                 ManipulateStandardColumns(ref dt);
