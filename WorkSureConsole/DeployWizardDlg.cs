@@ -361,11 +361,11 @@ namespace WorkSureConsole
 
                 ManagementPath mPath = new ManagementPath("Win32_Process");
                 ManagementClass mClass = new ManagementClass(mScope, mPath, null);
-                ManagementPath strowPath = new ManagementPath("Win32_ProcessStartup");
-                ManagementClass strowClass = new ManagementClass(mScope, strowPath, null);
+                ManagementPath startupPath = new ManagementPath("Win32_ProcessStartup");
+                ManagementClass startupClass = new ManagementClass(mScope, startupPath, null);
                 ManagementBaseObject param = mClass.GetMethodParameters("Create");
                 param["CommandLine"] = processName;
-                param["ProcessStartupInformation"] = strowClass;
+                param["ProcessStartupInformation"] = startupClass;
                 ManagementBaseObject result = mClass.InvokeMethod("Create", param, null);
                 RALRAREXLog.Log.Info(result["ProcessId"]);
                 RALRAREXLog.Log.Info(result["returnValue"]);
@@ -583,10 +583,10 @@ namespace WorkSureConsole
                     RegistryKey regHostKey;
                     regHostKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machine);
 
-                    var regKeyCSD = regHostKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\ProductOptions", true);
-                    productType = regKeyCSD.GetValue("ProductType") as string;
+                    var regKeyProduct = regHostKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\ProductOptions", true);
+                    productType = regKeyProduct.GetValue("ProductType") as string;
 
-                    regKeyCSD.Close();
+                    regKeyProduct.Close();
                     regHostKey.Close();
                 }
                 catch (Exception err)
@@ -681,12 +681,12 @@ namespace WorkSureConsole
         {
             using (RALRAREXLog.Log.InfoCall())
             {
-                bool bNetDeployed = false;
+                bool bFailed = false;
                 bool bAgentDeployed = false;
                 bool bRegistryStarted = false;
                 if (! CheckPrerequisites(machine, ref bRegistryStarted))
                 { 
-                    bNetDeployed = true;
+                    bFailed = true;
                     
                 }
                 else
@@ -728,7 +728,7 @@ namespace WorkSureConsole
                                 AddStatus(machine, "**** " + WorkSureCommon.WorkSureConfiguration.RootProductName + " will automatically start the next time someone logs onto " + machine);
                             }
                             else
-                                bNetDeployed = true;
+                                bFailed = true;
                         }
                         // Winmgmt is stopped only if this run started it, so the target is left as
                         // it was found.
@@ -738,7 +738,7 @@ namespace WorkSureConsole
                 }
                 else
                     bAgentDeployed = false;
-                if (bNetDeployed || !bAgentDeployed)
+                if (bFailed || !bAgentDeployed)
                 {
                     AddStatus(machine, "******************************************");
                     AddStatus(machine, "            Deployment failed!");
