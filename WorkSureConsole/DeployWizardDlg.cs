@@ -333,10 +333,8 @@ namespace WorkSureConsole
                 {
                     using (var sw = new StreamWriter(remoteFile))
                     {
-                        string line = string.Format(@"C:\{0} /VERYSILENT", path);
-                        sw.WriteLine(line);
-                        line = string.Format(@"del C:\{0}", path);
-                        sw.WriteLine(line);
+                        sw.WriteLine(string.Format(@"C:\{0} /VERYSILENT", path));
+                        sw.WriteLine(string.Format(@"del C:\{0}", path));
                         sw.WriteLine(@"del C:\RunInstall.Bat");
                     }
                 }
