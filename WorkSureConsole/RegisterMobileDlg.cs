@@ -36,10 +36,9 @@ namespace WorkSureConsole
                 string num = "";
 
                 // Reformat the cell number to just raw digits
-                string rawNumber = umeCellNumber.Text;
                 // The mask puts its literals into Text, so only digits are kept: "(555) 123-4567"
                 // becomes "5551234567".
-                foreach (char c in rawNumber)
+                foreach (char c in umeCellNumber.Text)
                 {
                     if (Char.IsDigit(c))
                         num += c;
