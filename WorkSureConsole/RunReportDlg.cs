@@ -314,26 +314,26 @@ namespace WorkSureConsole
                 PreviousCombo.Items.Add(new IntString((int)PreviousType.Years, "Year(s)"));
                 PreviousCombo.SelectedIndex = 0;
 
-                DateTime startMax = DateTime.Now;
+                DateTime now = DateTime.Now;
 
                 // Latest selectable date: one second before the start of tomorrow as given by
-                // SinceBOD, so any time today can still be picked. endMax, ten years earlier, is
-                // the earliest selectable date despite its name.
-                DateTime endMin = UsefulFunctions.SinceBOD(startMax.AddDays(1)).AddSeconds(-1);
-                DateTime endMax = endMin.AddYears(-10);
+                // SinceBOD, so any time today can still be picked. minDate, ten years earlier, is
+                // the earliest selectable date.
+                DateTime maxDate = UsefulFunctions.SinceBOD(now.AddDays(1)).AddSeconds(-1);
+                DateTime minDate = maxDate.AddYears(-10);
 
                 DateTime endDate = DateTime.Now;
                 DateTime startDate = UsefulFunctions.SinceBOM(DateTime.Now);
 
                 // The bounds are set before Value because a DateTimePicker throws if Value falls
                 // outside MinDate..MaxDate.
-                EndDate.MinDate = endMax;
-                EndDate.MaxDate = endMin;
+                EndDate.MinDate = minDate;
+                EndDate.MaxDate = maxDate;
                 EndDate.Value = endDate;
                 EndTime.Value = endDate;
 
-                StartDate.MinDate = endMax;
-                StartDate.MaxDate = endMin;
+                StartDate.MinDate = minDate;
+                StartDate.MaxDate = maxDate;
                 StartDate.Value = startDate;
                 StartTime.Value = startDate;
             }
