@@ -379,13 +379,11 @@ namespace WorkSureConsole
             if (bEnable && iSel == (int)ReportDateRange.CustomRange)
             {
                 // Check times before enabling bnRunReport.
-                DateTime dtp = StartDate.Value;
                 // Date and time come from separate pickers, so the date of one is combined with
                 // the time of the other.
-                DateTime startTime = new DateTime(dtp.Year, StartDate.Value.Month, StartDate.Value.Day, StartTime.Value.Hour, StartTime.Value.Minute, StartTime.Value.Second);
+                DateTime startTime = new DateTime(StartDate.Value.Year, StartDate.Value.Month, StartDate.Value.Day, StartTime.Value.Hour, StartTime.Value.Minute, StartTime.Value.Second);
 
-                dtp = EndDate.Value;
-                DateTime endTime = new DateTime(dtp.Year, EndDate.Value.Month, EndDate.Value.Day, EndTime.Value.Hour, EndTime.Value.Minute, EndTime.Value.Second);
+                DateTime endTime = new DateTime(EndDate.Value.Year, EndDate.Value.Month, EndDate.Value.Day, EndTime.Value.Hour, EndTime.Value.Minute, EndTime.Value.Second);
 
                 bValid = (startTime < endTime);
                 bValid &= (startTime > DateTime.Now.AddYears(-10));
