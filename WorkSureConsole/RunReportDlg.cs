@@ -412,15 +412,15 @@ namespace WorkSureConsole
             bnRunReport.Enabled = bEnable;
 
             // Saving a job needs at least one scheduled day as well as a runnable report.
-            bool bMDY = false;
-            bMDY |= cbMonday.Checked;
-            bMDY |= cbTuesday.Checked;
-            bMDY |= cbWednesday.Checked;
-            bMDY |= cbThursday.Checked;
-            bMDY |= cbFriday.Checked;
-            bMDY |= cbSaturday.Checked;
-            bMDY |= cbSunday.Checked;
-            bnSaveJob.Enabled = bMDY && bEnable;
+            bool bAnyDay = false;
+            bAnyDay |= cbMonday.Checked;
+            bAnyDay |= cbTuesday.Checked;
+            bAnyDay |= cbWednesday.Checked;
+            bAnyDay |= cbThursday.Checked;
+            bAnyDay |= cbFriday.Checked;
+            bAnyDay |= cbSaturday.Checked;
+            bAnyDay |= cbSunday.Checked;
+            bnSaveJob.Enabled = bAnyDay && bEnable;
         }
 
         private void RunReportDlg_Load(object sender, EventArgs e)
