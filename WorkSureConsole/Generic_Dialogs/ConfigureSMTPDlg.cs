@@ -406,7 +406,7 @@ namespace WorkSureConsole.Generic_Dialogs {
             //
             this.upbWebConsoleInfo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.upbWebConsoleInfo.BorderShadowColor = System.Drawing.Color.Empty;
-            this.upbWebConsoleInfo.Image = ((object)(resources.GetObject("upbWebConsoleInfo.Image")));
+            this.upbWebConsoleInfo.Image = resources.GetObject("upbWebConsoleInfo.Image");
             this.upbWebConsoleInfo.Location = new System.Drawing.Point(140, 186);
             this.upbWebConsoleInfo.Name = "upbWebConsoleInfo";
             this.upbWebConsoleInfo.Size = new System.Drawing.Size(26, 26);
