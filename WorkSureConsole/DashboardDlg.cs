@@ -131,7 +131,6 @@ namespace WorkSureConsole
             {
                 // The " \n " placeholder is two lines tall, matching the "name\ntime" titles set
                 // later (MaximumLinesCount is 2).
-                string s = lciApplications.Text;
                 ((Title)ccApplications.Titles[0]).Text = " \n ";
                 ((Title)ccWebSites.Titles[0]).Text = " \n ";
                 ((Title)ccIdleUsers.Titles[0]).Text = " \n ";
@@ -273,7 +272,6 @@ namespace WorkSureConsole
                     return;
                 drv = (DataRowView)cc.Series[0].Points[0].Tag;
             }
-            object arg = drv[0];
             float val = Convert.ToSingle(drv[1]);
             int truncated = Convert.ToInt32(Math.Truncate(val));
             string txt = string.Format("{0}\n{1}", drv[0], UsefulFunctions.TimeSpanToPrettyString(new TimeSpan(0, 0, truncated)));
@@ -321,7 +319,6 @@ namespace WorkSureConsole
                     return;
 
                 DashboardQuery q = m_dashboard[cc];
-                string arg = hi.Series.ArgumentDataMember;
                 string val = hi.SeriesPoint.Argument;
 
                 // Single quotes are doubled so the value stays inside the quoted literal: O'Brien
