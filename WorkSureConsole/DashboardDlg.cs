@@ -131,12 +131,12 @@ namespace WorkSureConsole
             {
                 // The " \n " placeholder is two lines tall, matching the "name\ntime" titles set
                 // later (MaximumLinesCount is 2).
-                ((Title)ccApplications.Titles[0]).Text = " \n ";
-                ((Title)ccWebSites.Titles[0]).Text = " \n ";
-                ((Title)ccIdleUsers.Titles[0]).Text = " \n ";
-                ((Title)ccActiveUsers.Titles[0]).Text = " \n ";
-                ((Title)ccSocialMediaUsers.Titles[0]).Text = " \n ";
-                ((Title)ccDocuments.Titles[0]).Text = " \n ";
+                ccApplications.Titles[0].Text = " \n ";
+                ccWebSites.Titles[0].Text = " \n ";
+                ccIdleUsers.Titles[0].Text = " \n ";
+                ccActiveUsers.Titles[0].Text = " \n ";
+                ccSocialMediaUsers.Titles[0].Text = " \n ";
+                ccDocuments.Titles[0].Text = " \n ";
 
                 UpdateCharts();
             }
@@ -190,9 +190,9 @@ namespace WorkSureConsole
 
                 if (dt.Rows.Count == 0)
                 {
-                    ((Title)cc.EmptyChartText).Text = "No data.";
+                    cc.EmptyChartText.Text = "No data.";
                     cc.Series[0].DataSource = null;
-                    ((Title)cc.Titles[0]).Text = "";
+                    cc.Titles[0].Text = "";
                     return;
                 }
 
@@ -218,7 +218,7 @@ namespace WorkSureConsole
                 double val = Convert.ToDouble(dt.Rows[0][1]);
                 int truncated = Convert.ToInt32(Math.Truncate(val));
                 string txt = string.Format("{0}\n{1}",arg, UsefulFunctions.TimeSpanToPrettyString(new TimeSpan(0,0,truncated)));
-                ((Title)cc.Titles[0]).Text = txt;
+                cc.Titles[0].Text = txt;
                 cc.PaletteName = WorkSureConfiguration.ChartPaletteName;
             }
         }
@@ -237,8 +237,8 @@ namespace WorkSureConsole
             // passed (for example, after 10 minutes when the rate is 10), or after 30 s while the
             // last load returned no rows at all, or when forced. The timestamp is reset before the
             // thread starts, so later ticks do not start a second reload.
-            if (((TimeSpan)(DateTime.Now - m_lastTableUpdate)).TotalMinutes > WorkSureConfiguration.DashboardUpdateRate || 
-               ((((TimeSpan)((DateTime.Now - m_lastTableUpdate))).TotalSeconds > 30) && m_iTotalRowCount == 0) ||
+            if ((DateTime.Now - m_lastTableUpdate).TotalMinutes > WorkSureConfiguration.DashboardUpdateRate || 
+               (((DateTime.Now - m_lastTableUpdate).TotalSeconds > 30) && m_iTotalRowCount == 0) ||
                m_bForceUpdate)
             {
                 m_lastTableUpdate = DateTime.Now;
@@ -275,7 +275,7 @@ namespace WorkSureConsole
             float val = Convert.ToSingle(drv[1]);
             int truncated = Convert.ToInt32(Math.Truncate(val));
             string txt = string.Format("{0}\n{1}", drv[0], UsefulFunctions.TimeSpanToPrettyString(new TimeSpan(0, 0, truncated)));
-            ((Title)cc.Titles[0]).Text = txt;
+            cc.Titles[0].Text = txt;
         }
 
         private void ccApplications_ObjectHotTracked(object sender, HotTrackEventArgs e)
