@@ -158,7 +158,7 @@ namespace WorkSureConsole
             {
                 // If there is no selected item then we still need to check the
                 // edit box and actually save changes if anything is added.
-                string strQueryName = uteQueryName.Text.Trim(); ;
+                string strQueryName = uteQueryName.Text.Trim();
                 string strQuery = uteQuery.Text.Trim();
                 if (!string.IsNullOrEmpty(strQueryName) || !string.IsNullOrEmpty(strQuery))
                 {
