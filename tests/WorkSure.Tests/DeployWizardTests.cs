@@ -11,9 +11,9 @@ namespace WorkSure.Tests
     public class DeployWizardTests
     {
         /// <summary>
-        /// J10 from the console's menu. Here no computer offers a remote registry, so a computer
-        /// added by name fails, and its details are the status lines written for it. The same name
-        /// added again in other case is deployed once.
+        /// The deploy wizard, from the console's menu. Here no computer offers a remote registry, so
+        /// a computer added by name fails, and its details are the status lines written for it. The
+        /// same name added again in other case is deployed once.
         /// </summary>
         [Fact]
         public void AnAddedComputerFailsWithItsDetails_ANameCheckedTwiceDeploysOnce()

@@ -11,7 +11,7 @@ using Xunit;
 namespace WorkSure.Tests
 {
     /// <summary>
-    /// J11: the licence dialog. No code can make a licence valid here.
+    /// The licence dialog. No code can make a licence valid here.
     /// </summary>
     public class LicenseTests
     {

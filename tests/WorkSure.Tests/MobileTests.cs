@@ -8,7 +8,7 @@ using Xunit;
 namespace WorkSure.Tests
 {
     /// <summary>
-    /// J12: registering a mobile phone number with the atom service (the stand-in that .ci/run
+    /// Registering a mobile phone number with the atom service (the stand-in that .ci/run
     /// starts).
     /// </summary>
     public class MobileTests
