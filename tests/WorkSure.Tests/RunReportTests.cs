@@ -89,7 +89,7 @@ namespace WorkSure.Tests
             Assert.Contains("NotToday: skipped, the job is not scheduled", printed);
             Assert.Equal(0, Environment.ExitCode);
 
-            printed = Run(Path.Combine(folder, "missing.job"));
+            Run(Path.Combine(folder, "missing.job"));
             Assert.Equal(1, Environment.ExitCode);
 
             printed = Run();
