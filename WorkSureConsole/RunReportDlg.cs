@@ -481,7 +481,7 @@ namespace WorkSureConsole
                 job.m_customRangeEndDate = EndDate.Value.Date + EndTime.Value.TimeOfDay;
 
                 // The range type is set only for Custom: Previous N units, or an explicit
-                // start/end. Preset ranges use NONE.
+                // start/end. Preset ranges use QuickRange.
                 if (job.m_quickDateRange == ReportDateRange.CustomRange)
                 {
                     if (rbPrevious.Checked)
@@ -520,8 +520,8 @@ namespace WorkSureConsole
                     job.m_emailList.Add(email);
                 }
 
-                // The flags start at NONE and gain PDF or Excel from the radio buttons. The
-                // schedule below works the same way, staying NONE when no day is ticked.
+                // The flags start at None and gain PDF or Excel from the radio buttons. The
+                // schedule below works the same way, staying None when no day is ticked.
                 job.m_reportType = ReportDataType.None;
 
                 if (rbPDF.Checked)

@@ -75,7 +75,7 @@ namespace WorkSure.Tests
         /// <summary>
         /// Runs the action, which opens modal dialogs; each dialog that opens is handed to the
         /// answer (on the UI thread, with the dialog shown), then closed unless the answer closed
-        /// it. Returns the dialogs' types in the order they opened.
+        /// it. Returns the dialogs in the order they opened.
         /// </summary>
         public static List<Form> WithDialogs(Action action, Action<Form> answer = null)
         {
