@@ -37,7 +37,7 @@ namespace WorkSureConsole.Generic_Dialogs
             this.label2 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.rbHTML = new System.Windows.Forms.RadioButton();
-            this.rbXLM = new System.Windows.Forms.RadioButton();
+            this.rbXML = new System.Windows.Forms.RadioButton();
             this.rbCSV = new System.Windows.Forms.RadioButton();
             this.rbXLS = new System.Windows.Forms.RadioButton();
             this.rbPDF = new System.Windows.Forms.RadioButton();
@@ -145,7 +145,7 @@ namespace WorkSureConsole.Generic_Dialogs
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.rbHTML);
-            this.groupBox1.Controls.Add(this.rbXLM);
+            this.groupBox1.Controls.Add(this.rbXML);
             this.groupBox1.Controls.Add(this.rbCSV);
             this.groupBox1.Controls.Add(this.rbXLS);
             this.groupBox1.Controls.Add(this.rbPDF);
@@ -167,16 +167,16 @@ namespace WorkSureConsole.Generic_Dialogs
             this.toolTip1.SetToolTip(this.rbHTML, "Send the report in HTML format.");
             this.rbHTML.UseVisualStyleBackColor = true;
             // 
-            // rbXLM
+            // rbXML
             // 
-            this.rbXLM.AutoSize = true;
-            this.rbXLM.Location = new System.Drawing.Point(7, 83);
-            this.rbXLM.Name = "rbXLM";
-            this.rbXLM.Size = new System.Drawing.Size(47, 17);
-            this.rbXLM.TabIndex = 3;
-            this.rbXLM.Text = "XLM";
-            this.toolTip1.SetToolTip(this.rbXLM, "Send the report in XML format.");
-            this.rbXLM.UseVisualStyleBackColor = true;
+            this.rbXML.AutoSize = true;
+            this.rbXML.Location = new System.Drawing.Point(7, 83);
+            this.rbXML.Name = "rbXML";
+            this.rbXML.Size = new System.Drawing.Size(47, 17);
+            this.rbXML.TabIndex = 3;
+            this.rbXML.Text = "XML";
+            this.toolTip1.SetToolTip(this.rbXML, "Send the report in XML format.");
+            this.rbXML.UseVisualStyleBackColor = true;
             // 
             // rbCSV
             // 
@@ -254,7 +254,7 @@ namespace WorkSureConsole.Generic_Dialogs
         internal System.Windows.Forms.Label label2;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.RadioButton rbHTML;
-        private System.Windows.Forms.RadioButton rbXLM;
+        private System.Windows.Forms.RadioButton rbXML;
         private System.Windows.Forms.RadioButton rbCSV;
         private System.Windows.Forms.RadioButton rbXLS;
         private System.Windows.Forms.RadioButton rbPDF;

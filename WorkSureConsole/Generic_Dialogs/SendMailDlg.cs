@@ -48,7 +48,7 @@ namespace WorkSureConsole.Generic_Dialogs
 
         private string m_format;
         /// <summary>
-        /// One of CSV, HTML, PDF, XLM or XLS, and PDF unless another format is chosen.
+        /// One of CSV, HTML, PDF, XML or XLS, and PDF unless another format is chosen.
         /// </summary>
         public string Format
         {
@@ -142,9 +142,9 @@ namespace WorkSureConsole.Generic_Dialogs
             {
                 m_format = "PDF";
             }
-            if (rbXLM.Checked)
+            if (rbXML.Checked)
             {
-                m_format = "XLM";
+                m_format = "XML";
             }
             if (rbXLS.Checked)
             {
