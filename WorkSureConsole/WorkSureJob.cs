@@ -652,23 +652,23 @@ namespace WorkSureConsole
                             string mimeType = "";
                             string encoding = "";
                             string extension = "";
-                            string mimeImage = "";
+                            string renderFormat = "";
 
                             // Render the report to a byte[] and export.
                             switch (m_reportType)
                             {
-                                case ReportDataType.PDF: mimeImage = "PDF"; break;
-                                case ReportDataType.Excel: mimeImage = "Excel"; break;
-                                case ReportDataType.XML: mimeImage = "XML"; break;
-                                case ReportDataType.CSV: mimeImage = "CSV"; break;
-                                case ReportDataType.Image: mimeImage = "IMAGE"; break;
-                                case ReportDataType.HTML40: mimeImage = "HTML40"; break;
+                                case ReportDataType.PDF: renderFormat = "PDF"; break;
+                                case ReportDataType.Excel: renderFormat = "Excel"; break;
+                                case ReportDataType.XML: renderFormat = "XML"; break;
+                                case ReportDataType.CSV: renderFormat = "CSV"; break;
+                                case ReportDataType.Image: renderFormat = "IMAGE"; break;
+                                case ReportDataType.HTML40: renderFormat = "HTML40"; break;
                             }
 
                             byte[] bytes = null;
                             try
                             {
-                                bytes = report.Render(mimeImage, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
+                                bytes = report.Render(renderFormat, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
                             }
                             catch (Exception e)
                             {
@@ -754,22 +754,22 @@ namespace WorkSureConsole
                 string mimeType = "";
                 string encoding = "";
                 string extension = "";
-                string mimeImage = "";
+                string renderFormat = "";
 
                 // Render the report to a byte[] and export.
                 switch (m_reportType)
                 {
-                    case ReportDataType.PDF: mimeImage = "PDF"; break;
-                    case ReportDataType.Excel: mimeImage = "Excel"; break;
-                    case ReportDataType.XML: mimeImage = "XML"; break;
-                    case ReportDataType.CSV: mimeImage = "CSV"; break;
-                    case ReportDataType.Image: mimeImage = "IMAGE"; break;
-                    case ReportDataType.HTML40: mimeImage = "HTML40"; break;
+                    case ReportDataType.PDF: renderFormat = "PDF"; break;
+                    case ReportDataType.Excel: renderFormat = "Excel"; break;
+                    case ReportDataType.XML: renderFormat = "XML"; break;
+                    case ReportDataType.CSV: renderFormat = "CSV"; break;
+                    case ReportDataType.Image: renderFormat = "IMAGE"; break;
+                    case ReportDataType.HTML40: renderFormat = "HTML40"; break;
                 }
                 byte[] bytes = null;
                 try
                 {
-                    bytes = report.Render(mimeImage, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
+                    bytes = report.Render(renderFormat, null, out mimeType, out encoding, out extension, out streamIds, out warnings);
                 }
                 finally
                 {
