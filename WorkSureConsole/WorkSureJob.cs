@@ -353,10 +353,10 @@ namespace WorkSureConsole
                     i = s.ToUpper().IndexOf(ss);
                 }
 
-                bool a = s.ToUpper().IndexOf("[AUDITRECORDS]") > 0;
+                bool namesAuditRecords = s.ToUpper().IndexOf("[AUDITRECORDS]") > 0;
 
                 int iPos;
-                if (a)
+                if (namesAuditRecords)
                     iPos = s.ToUpper().IndexOf("[AUDITRECORDS]") + 14;
                 else
                     iPos = s.ToUpper().IndexOf("[EVENTS]") + 8;
@@ -714,19 +714,19 @@ namespace WorkSureConsole
 
                 // Hack to add the missing column if it's not there to make pre-beta cases work.
                 SQLiteCommand c = new SQLiteCommand("Select count(RequestTime) from AuditRecords;", conn);
-                bool b = false;
+                bool requestTimeMissing = false;
                 try
                 {
                     c.ExecuteNonQuery();
-                    b = false;
+                    requestTimeMissing = false;
                 }
                 catch (Exception)
                 {
-                    b = true;
+                    requestTimeMissing = true;
                 }
                 c.Dispose();
 
-                if (b && selectQuery.Contains("eventTime"))
+                if (requestTimeMissing && selectQuery.Contains("eventTime"))
                 {
                     SQLiteCommand c1 = new SQLiteCommand("Alter table AuditRecords Add RequestTime Text;", conn);
                     c1.ExecuteNonQuery();
