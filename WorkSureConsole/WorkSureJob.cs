@@ -561,8 +561,7 @@ namespace WorkSureConsole
         private string CleanSelect(string sql)
         {
             // Make the characters that don't print out good into ones that do...
-            string s = sql.Replace('’', '\'');
-            return s;
+            return sql.Replace('’', '\'');
         }
 
         public string RunReport(WorkSureDatabase wsd)
