@@ -8,7 +8,7 @@ namespace WorkSureConsole
         public override void Step(object[] args, int nStep, ref object contextData)
         {
             if (contextData == null)
-                contextData = (int)1;
+                contextData = 1;
             else
                 contextData = (int)contextData + 1;
         }
