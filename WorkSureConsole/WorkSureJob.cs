@@ -446,8 +446,7 @@ namespace WorkSureConsole
                         foreach (DataRow row in dt.Rows)
                         {
                             string s = UsefulFunctions.ColumnToString(row["userName"]);
-                            string s1 = s.Substring(s.IndexOf('\\') + 1);
-                            row["userName"] = s1;
+                            row["userName"] = s.Substring(s.IndexOf('\\') + 1);
                         }
                 }
 
